@@ -11,6 +11,13 @@ namespace EventGenerator_2.Views
 {
     public partial class MainView : UserControl
     {
+        public MainView()
+        {
+            InitializeComponent();
+            TriggerList.ItemTemplate = new FuncDataTemplate<object>((_, _) => BuildTriggerTemplate());
+            OutcomeList.ItemTemplate = new FuncDataTemplate<object>((_, _) => BuildOutcomeItem());
+        }
+
         /// <summary>
         /// Builds one rule card. Each binding path is resolved at runtime against the card's item,
         /// so renaming a view-model member breaks that binding without a compile error.
