@@ -14,7 +14,7 @@ namespace EventGenerator_2.Views
         public MainView()
         {
             InitializeComponent();
-            TriggerList.ItemTemplate = new FuncDataTemplate<object>((_, _) => BuildTriggerTemplate());
+            TriggerList.ItemTemplate = new FuncDataTemplate<object>((_, _) => BuildTriggerItem());
             OutcomeList.ItemTemplate = new FuncDataTemplate<object>((_, _) => BuildOutcomeItem());
         }
 
@@ -22,7 +22,7 @@ namespace EventGenerator_2.Views
         /// Builds one rule card. Each binding path is resolved at runtime against the card's item,
         /// so renaming a view-model member breaks that binding without a compile error.
         /// </summary>
-        private static Control BuildTriggerTemplate()
+        private static Control BuildTriggerItem()
         {
             // The fixed height keeps every card the same size, so a long nested list scrolls
             // instead of stretching the card.
