@@ -5,7 +5,6 @@ using Avalonia.Data;
 using Avalonia.Layout;
 using Avalonia.Markup.Xaml;
 using Avalonia.Media;
-using Avalonia.Media.Immutable;
 using Avalonia.Styling;
 
 namespace EventGenerator_2.Views
@@ -27,8 +26,8 @@ namespace EventGenerator_2.Views
                 CornerRadius = new CornerRadius(0),
                 TextWrapping = TextWrapping.Wrap,
                 AcceptsReturn = true,
-                Foreground = new ImmutableSolidColorBrush(0xFFFFFFFF),
-                Background = new ImmutableSolidColorBrush(0x00FFFFFF),
+                Foreground = Brushes.White,
+                Background = Brushes.Transparent,
                 VerticalAlignment = VerticalAlignment.Stretch,
                 HorizontalAlignment = HorizontalAlignment.Stretch,
                 TextAlignment = TextAlignment.Center
@@ -52,7 +51,7 @@ namespace EventGenerator_2.Views
             // Targets the Border inside the TextBox template so focus keeps the background
             // transparent, letting the maroon frame and inset shadow show through.
             var focusStyle = new Style(x => x.OfType<TextBox>().Class(":focus").Template().OfType<Border>());
-            focusStyle.Setters.Add(new Setter(Border.BackgroundProperty, new ImmutableSolidColorBrush(0x00FFFFFF)));
+            focusStyle.Setters.Add(new Setter(Border.BackgroundProperty, Brushes.Transparent));
             focusStyle.Setters.Add(new Setter(Border.CornerRadiusProperty, new CornerRadius(2)));
             textBox.Styles.Add(focusStyle);
 
@@ -61,8 +60,8 @@ namespace EventGenerator_2.Views
             {
                 MinHeight = 35,
                 Margin = new Thickness(5, 10, 5, 2.5),
-                Background = new ImmutableSolidColorBrush(0xFF800000),
-                BorderBrush = new ImmutableSolidColorBrush(0xFFA0522D),
+                Background = Brushes.Maroon,
+                BorderBrush = Brushes.Sienna,
                 BorderThickness = new Thickness(1),
                 CornerRadius = new CornerRadius(0),
                 BoxShadow = BoxShadows.Parse("inset 0 0 55 10 Black"),

@@ -4,7 +4,6 @@ using Avalonia.Controls.Primitives;
 using Avalonia.Data;
 using Avalonia.Layout;
 using Avalonia.Media;
-using Avalonia.Media.Immutable;
 
 namespace EventGenerator_2.Views;
 
@@ -19,7 +18,7 @@ public partial class MainView : UserControl
         // Fixed height of 125 splits into three equal star rows.
         var border = new Border
         {
-            BorderBrush = new ImmutableSolidColorBrush(4289583334u),
+            BorderBrush = Brushes.LightBlue,
             BorderThickness = new Thickness(1, 1, 1, 1),
             CornerRadius = new CornerRadius(5, 5, 5, 5),
             Height = 125,
@@ -65,8 +64,8 @@ public partial class MainView : UserControl
             Margin = new Thickness(0, -5, 0, 0),
             Content = "X",
             FontWeight = FontWeight.Bold,
-            Foreground = new ImmutableSolidColorBrush(uint.MaxValue),
-            Background = new ImmutableSolidColorBrush(4294901760u),
+            Foreground = Brushes.White,
+            Background = Brushes.Red,
             VerticalAlignment = VerticalAlignment.Center
         };
         headerPanel.Children.Add(removeButton);

@@ -5,7 +5,6 @@ using Avalonia.Controls.Templates;
 using Avalonia.Data;
 using Avalonia.Layout;
 using Avalonia.Media;
-using Avalonia.Media.Immutable;
 
 namespace EventGenerator_2.Views
 {
@@ -28,7 +27,7 @@ namespace EventGenerator_2.Views
             // instead of stretching the card.
             var border = new Border
             {
-                BorderBrush = new ImmutableSolidColorBrush(0xFFADD8E6),
+                BorderBrush = Brushes.LightBlue,
                 BorderThickness = new Thickness(1, 1, 1, 1),
                 CornerRadius = new CornerRadius(5, 5, 5, 5),
                 Height = 200,
@@ -65,8 +64,8 @@ namespace EventGenerator_2.Views
                 Margin = new Thickness(0, -5, 0, 0),
                 Content = "X",
                 FontWeight = FontWeight.Bold,
-                Foreground = new ImmutableSolidColorBrush(0xFFFFFFFF),
-                Background = new ImmutableSolidColorBrush(0xFFFF0000),
+                Foreground = Brushes.White,
+                Background = Brushes.Red,
                 VerticalAlignment = VerticalAlignment.Center
             };
             removeButton.Bind(Button.CommandProperty, new Binding("RemoveTrigger"));
@@ -79,9 +78,9 @@ namespace EventGenerator_2.Views
                 HorizontalAlignment = HorizontalAlignment.Center
             };
             addButton.Bind(Button.CommandProperty, new Binding("AddSubTrigger"));
-            addButton.Foreground = new ImmutableSolidColorBrush(0xFFFFFFFF);
+            addButton.Foreground = Brushes.White;
             addButton.FontWeight = FontWeight.Bold;
-            addButton.Background = new ImmutableSolidColorBrush(0xFF006400);
+            addButton.Background = Brushes.DarkGreen;
             addButton.Content = new TextBlock
             {
                 Text = "+",
@@ -107,7 +106,7 @@ namespace EventGenerator_2.Views
             var subTriggerList = new ItemsControl
             {
                 Margin = new Thickness(5, 5, 5, 5),
-                BorderBrush = new ImmutableSolidColorBrush(0xFFADD8E6),
+                BorderBrush = Brushes.LightBlue,
                 BorderThickness = new Thickness(1, 1, 1, 1),
                 CornerRadius = new CornerRadius(5, 5, 5, 5),
                 Padding = new Thickness(15, 15, 15, 15)
